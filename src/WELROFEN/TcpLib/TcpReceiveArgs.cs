@@ -1,0 +1,44 @@
+using System;
+using System.Timers;
+using System.Net.Sockets;
+using WELROFEN.Fun;
+
+namespace WELROFEN.TcpLib {
+    /// <summary>
+    /// TCP数据接收RRG
+    /// </summary>
+    public class TcpReceiveArgs : System.EventArgs {
+        /// <summary>
+        /// 请求的Client
+        /// </summary>
+        public TcpClient Client { get; internal set; }
+        /// <summary>
+        /// 数据byte[]
+        /// </summary>
+        public byte[] Data { get; internal set; }
+        /// <summary>
+        /// 数据开始位置
+        /// </summary>
+        public int Offset { get; internal set; }
+        /// <summary>
+        /// 数据总长度
+        /// </summary>
+        public int Count { get; internal set; }
+        /// <summary>
+        /// 转换为byte[]
+        /// </summary>
+        /// <returns></returns>
+        public byte[] ToArray() {
+            byte[] data = new byte[this.Count];
+            Buffer.BlockCopy(this.Data, this.Offset, data, 0, Count);
+            return data;
+        }
+        /// <summary>
+        /// 提供指定的byte[] start开始位置
+        /// </summary>
+        /// <param name="data"></param>
+        public void CopyTo(byte[] data, int start = 0) {
+            Buffer.BlockCopy(this.Data, this.Offset, data, start, Count);
+        }
+    }
+}
