@@ -150,7 +150,7 @@ namespace WELROFEN.Fun
                 byte[] Cryptograph = AES_Encrypt(Data, Key);  //加密后的密文
                 
                 // 将加密后的密文写到磁盘上 
-                FileStream fsWrite = new FileStream(FilePath, FileMode.Create);
+                using FileStream fsWrite = new FileStream(FilePath, FileMode.Create);
                 fsWrite.Write(Cryptograph, 0, Cryptograph.Length);
                 fsWrite.Close();
                 return true;
@@ -178,7 +178,7 @@ namespace WELROFEN.Fun
 
         public static string DES_Encrypt(string sourceString, string key, string iv)
         {
-            string EncryptString = sourceString;
+            string EncryptString = null;
             try
             {
                 byte[] keyBytes = Encoding.UTF8.GetBytes(key);
@@ -200,7 +200,7 @@ namespace WELROFEN.Fun
                     }
                     catch
                     {
-                        return sourceString;
+                        return null;
                     }
                 }
             }
@@ -231,7 +231,7 @@ namespace WELROFEN.Fun
                 }
                 catch
                 {
-                    return encryptedString;
+                    return null;
                 }
             }
         }
@@ -253,9 +253,9 @@ namespace WELROFEN.Fun
                 cs.FlushFinalBlock();
                 return Convert.ToBase64String(ms.ToArray());
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return e.ToString();
+                return null;
             }
         }
 
@@ -276,9 +276,9 @@ namespace WELROFEN.Fun
                 UTF8Encoding encoding = new UTF8Encoding();
                 return encoding.GetString(ms.ToArray());
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                return e.ToString();
+                return null;
             }
         }
 
@@ -330,7 +330,7 @@ namespace WELROFEN.Fun
 
         public static byte[] MD5_File(string path)
         {
-            FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+            using FileStream file = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
             MD5 md5Hash = new MD5CryptoServiceProvider();
             byte[] buffer = md5Hash.ComputeHash(file);
             file.Close();

@@ -52,7 +52,7 @@ namespace WELROFEN.Fun
             // and leaves isOpen false.
             try
             { 
-                System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                using System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                 // Connect blocks until the handshake succeeds or fails, and the socket is IPv4
                 // only, so the host must resolve to an IPv4 address.
                 socket.Connect(host, port);
@@ -106,7 +106,7 @@ namespace WELROFEN.Fun
             for (int i = 0; i < _ip.Count; i++)
             {
                 //文本中检查是否存在这个字符
-                if (gc.IndexOf("tcp    " + _ip[i] + ":" + port.ToString()) >= 0 || gc.IndexOf("udp    " + _ip[i] + ":" + port.ToString()) >= 0)
+                if (gc.IndexOf("tcp    " + _ip[i] + ":" + port.ToString() + " ") >= 0 || gc.IndexOf("udp    " + _ip[i] + ":" + port.ToString() + " ") >= 0)
                 {
                     //结果为真
                     b = true;
@@ -117,8 +117,8 @@ namespace WELROFEN.Fun
             //关掉连接
             p.Close();
             // b is true when some candidate appears in the netstat text as "tcp" or "udp", four
-            // spaces, then address:port. The four-space gap must match netstat's column spacing
-            // exactly.
+            // spaces, then address:port and a space, so port 80 does not match 8080. The
+            // four-space gap must match netstat's column spacing exactly.
             return b;
         }
 
@@ -565,7 +565,7 @@ namespace WELROFEN.Fun
             // in milliseconds for a successful reply, or -1 for a non-success status or an
             // exception.
             List<long> outlist = new List<long>();
-            System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
+            using System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
             System.Net.NetworkInformation.PingOptions options = new System.Net.NetworkInformation.PingOptions();
             options.DontFragment = true;
             // A one-byte payload with DontFragment keeps each probe minimal.
@@ -609,8 +609,8 @@ namespace WELROFEN.Fun
             if (out_ >= 3) return -1;
             if (out__ >= 3) return 0;
             // Only replies above 0 ms enter the average, so a 0 ms reply counts as fast in the
-            // test above but is left out here.
-            return StringExpansion.toInt32(outlist.Where(_ => _ > 0).Average(), 0);
+            // test above but is left out here; with none above 0 ms the average is 0.
+            return StringExpansion.toInt32(outlist.Where(_ => _ > 0).DefaultIfEmpty().Average(), 0);
         }
 
 
@@ -622,7 +622,7 @@ namespace WELROFEN.Fun
         public List<long> ping(string hostNameOrAddress, int count)
         {
             List<long> outlist = new List<long>();
-            System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
+            using System.Net.NetworkInformation.Ping pingSender = new System.Net.NetworkInformation.Ping();
             for (int i = 0; i < count; i++)
             {
                 try

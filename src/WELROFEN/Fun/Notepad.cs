@@ -63,6 +63,7 @@ namespace WELROFEN.Fun
                 IntPtr h1 = FindWindowEx(p.MainWindowHandle, IntPtr.Zero, "Edit", null);
                 // WM_SETTEXT replaces the control's whole text with msg.
                 SendMessage(h1, WM_SETTEXT, 0, msg);
+                p.Dispose();
             }
         }
     }

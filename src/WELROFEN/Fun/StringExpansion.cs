@@ -143,7 +143,8 @@ namespace WELROFEN.Fun {
         /// <param name="str">超找范围字符串</param>
         /// <returns></returns>
         public static string toRight(this string s, string str) {
-            string temp = s.Substring(s.IndexOf(str), s.Length - s.Substring(0, s.IndexOf(str)).Length);
+            int n = s.IndexOf(str);
+            string temp = n < 0 ? "" : s.Substring(n + str.Length);
             return temp;
         }
         /// <summary>
@@ -154,7 +155,9 @@ namespace WELROFEN.Fun {
         /// <param name="rightstr"></param>
         /// <returns></returns>
         public static string toBetween(this string str, string leftstr, string rightstr) {
-            int start = str.IndexOf(leftstr) + leftstr.Length, end = str.IndexOf(rightstr, start);
+            int left = str.IndexOf(leftstr);
+            int start = left + leftstr.Length, end = left < 0 ? -1 : str.IndexOf(rightstr, start);
+            if (end < 0) { return ""; }
             string result = str.Substring(start, end - start);
             return result;
 
@@ -207,14 +210,14 @@ namespace WELROFEN.Fun {
             //取s1到s2的中间字符
             if (s1 == "" && s2 != "") {
                 locat = s.IndexOf(s2, 0);
-                if (locat > 0) {
+                if (locat >= 0) {
                     return s.Substring(0, locat);
                 } else {
                     return s;
                 }
             } else if (s1 != "" && s2 == "") {
                 locat = s.IndexOf(s1, 0);
-                if (locat > 0) {
+                if (locat >= 0) {
                     return s.Substring(locat + s1.Length);
                 } else {
                     return s;
@@ -281,7 +284,7 @@ namespace WELROFEN.Fun {
         /// <returns></returns>
         public static string GetDomainName(this string url) {
             string strPM = "";
-            MatchCollection mcs = Regex.Matches(url, @"(?<=http://)[\w\.]+[^/]");
+            MatchCollection mcs = Regex.Matches(url, @"(?<=https?://)[\w\.]+[^/]");
             foreach (Match match in mcs) {
                 strPM = match.ToString();
             }
@@ -330,7 +333,11 @@ namespace WELROFEN.Fun {
             if (Int32.TryParse(str, out rv))
                 return rv;
 
-            return Convert.ToInt32(str.toFloat(defValue));
+            try {
+                return Convert.ToInt32(str.toFloat(defValue));
+            } catch {
+                return defValue;
+            }
         }
         /// <summary>
         /// 将字符串转换为长整数
@@ -391,7 +398,7 @@ namespace WELROFEN.Fun {
             if (strValue != null) {
                 bool IsFloat = System.Text.RegularExpressions.Regex.IsMatch(strValue, @"^([-]|[0-9])[0-9]*(\.\w*)?$");
                 if (IsFloat) {
-                    float.TryParse(strValue, out intValue);
+                    if (!float.TryParse(strValue, out intValue)) { intValue = defValue; }
                 }
             }
             return intValue;
@@ -546,7 +553,7 @@ namespace WELROFEN.Fun {
             }
             byte[] buffer = new byte[length / 2];
             int num2 = 0;
-            for (int index = 0; index < length; index += 2) {
+            for (int index = 0; index < length - 1; index += 2) {
                 buffer[num2] = (byte)short.Parse(hexString.Substring(index, 2), NumberStyles.HexNumber);
                 num2++;
             }
@@ -916,7 +923,7 @@ namespace WELROFEN.Fun {
         /// <returns></returns>
         public static bool toFile(this Byte[] b, string FilePath) {
             try {
-                FileStream fs = new FileStream(FilePath, FileMode.Create);
+                using FileStream fs = new FileStream(FilePath, FileMode.Create);
 
                 fs.Write(b, 0, b.Length);
 

@@ -118,9 +118,9 @@ namespace WELROFEN.Fun
             List<string> c = toStr(a, zhi);
             List<string> d = toStr(b, zhi);
             // Union keeps one copy of each key in first-seen order, items of a before items of b.
-            // RemoveEmptyEntries turns the key of an empty array, the empty string, back into a
-            // zero-length array.
-            return from s in (from e in c.Union<string>(d) select e) select s.Split(fgf.ToArray<char>(), StringSplitOptions.RemoveEmptyEntries);
+            // The key of an empty array, the empty string, becomes a zero-length array again;
+            // empty elements of other arrays are kept.
+            return from s in (from e in c.Union<string>(d) select e) select s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
         }
         /// <summary>
         /// 获取两个集合的并集
@@ -172,7 +172,7 @@ namespace WELROFEN.Fun
             List<string> d = toStr(b, zhi);
             // Keeps each key of a that also occurs in b, once. For example, a = [{1,2},{3}] and b
             // = [{2,1}] yield nothing with zhi true but {1,2} with zhi false.
-            return from s in c.Intersect<string>(d).Distinct<string>() select s.Split(fgf.ToArray<char>(), StringSplitOptions.RemoveEmptyEntries);
+            return from s in c.Intersect<string>(d).Distinct<string>() select s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace WELROFEN.Fun
             List<string> d = toStr(b, zhi);
             // Keeps each key of a that does not occur in b, once; arrays found only in b never
             // appear in the result.
-            return from s in c.Except<string>(d).Distinct<string>() select s.Split(fgf.ToArray<char>(), StringSplitOptions.RemoveEmptyEntries);
+            return from s in c.Except<string>(d).Distinct<string>() select s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
         }
         /// <summary>
         /// 获取两个集合的差集
@@ -287,9 +287,9 @@ namespace WELROFEN.Fun
                 {
                     continue;
                 }
-                // The unordered match checks membership in both directions after the length check,
-                // but not how often a value repeats: {1,1,2} matches {1,2,2}.
-                if (innerh.All<T>(x => item.Contains<T>(x)) && item.All<T>(x => innerh.Contains<T>(x)))
+                // After the length check, the unordered match needs each value to repeat as often
+                // in both arrays: {1,1,2} does not match {1,2,2}.
+                if (innerh.All<T>(x => innerh.Count<T>(y => Equals(x, y)) == item.Count<T>(y => Equals(x, y))))
                 {
                     return true;
                 }
