@@ -38,6 +38,14 @@ namespace WELROFEN.Fun
                                                          select s2).ToArray<string>())).ToList<string>();
         }
         /// <summary>
+        /// Splits a key from toStr back into an array. The key of an empty array, the empty string,
+        /// becomes a zero-length array again; empty elements of other arrays are kept.
+        /// </summary>
+        private static string[] toArr(string s)
+        {
+            return s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
+        }
+        /// <summary>
         /// 集合转成整数集合
         /// </summary>
         /// <param name="li"></param> 
@@ -118,9 +126,7 @@ namespace WELROFEN.Fun
             List<string> c = toStr(a, zhi);
             List<string> d = toStr(b, zhi);
             // Union keeps one copy of each key in first-seen order, items of a before items of b.
-            // The key of an empty array, the empty string, becomes a zero-length array again;
-            // empty elements of other arrays are kept.
-            return from s in (from e in c.Union<string>(d) select e) select s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
+            return from s in (from e in c.Union<string>(d) select e) select toArr(s);
         }
         /// <summary>
         /// 获取两个集合的并集
@@ -172,7 +178,7 @@ namespace WELROFEN.Fun
             List<string> d = toStr(b, zhi);
             // Keeps each key of a that also occurs in b, once. For example, a = [{1,2},{3}] and b
             // = [{2,1}] yield nothing with zhi true but {1,2} with zhi false.
-            return from s in c.Intersect<string>(d).Distinct<string>() select s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
+            return from s in c.Intersect<string>(d).Distinct<string>() select toArr(s);
         }
 
         /// <summary>
@@ -222,7 +228,7 @@ namespace WELROFEN.Fun
             List<string> d = toStr(b, zhi);
             // Keeps each key of a that does not occur in b, once; arrays found only in b never
             // appear in the result.
-            return from s in c.Except<string>(d).Distinct<string>() select s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
+            return from s in c.Except<string>(d).Distinct<string>() select toArr(s);
         }
         /// <summary>
         /// 获取两个集合的差集
