@@ -19,7 +19,7 @@ namespace WELROFEN.Fun
         /// Elements must not contain this separator, because results are split on it after the set
         /// operation.
         /// </summary>
-        static string fgf = ",";
+        static string separator = ",";
         /// <summary>
         /// Each array becomes one key string. For example, {"3","1"} gives "3,1" when zhi is true
         /// but "1,3" when zhi is false, so under zhi false {"1","3"} and {"3","1"} produce the same
@@ -29,13 +29,13 @@ namespace WELROFEN.Fun
         {
             if (zhi)
             {
-                return (from s in a select string.Join(fgf, s.ToArray())).ToList<string>();
+                return (from s in a select string.Join(separator, s)).ToList();
             }
             // Sorting uses the default string comparer, so numbers sort as text: {"9","10"}
             // becomes "10,9".
-            return (from s in a select string.Join(fgf, (from s2 in s
+            return (from s in a select string.Join(separator, (from s2 in s
                                                          orderby s2
-                                                         select s2).ToArray<string>())).ToList<string>();
+                                                         select s2).ToArray())).ToList();
         }
         /// <summary>
         /// Splits a key from toStr back into an array. The key of an empty array, the empty string,
@@ -43,7 +43,7 @@ namespace WELROFEN.Fun
         /// </summary>
         private static string[] toArr(string s)
         {
-            return s.Length == 0 ? new string[0] : s.Split(fgf.ToArray<char>());
+            return s.Length == 0 ? new string[0] : s.Split(separator);
         }
         /// <summary>
         /// 集合转成整数集合
@@ -54,7 +54,7 @@ namespace WELROFEN.Fun
         {
             // Parses eagerly, so any element that is not a valid integer makes int.Parse throw a
             // FormatException at this call.
-            return (from s in li select (from s2 in s select int.Parse(s2)).ToArray<int>()).ToList<int[]>();
+            return (from s in li select (from s2 in s select int.Parse(s2)).ToArray()).ToList();
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace WELROFEN.Fun
         {
             // This is a deferred query: nothing is parsed until the caller enumerates, so a bad
             // element throws during enumeration rather than here.
-            return from s in li select (from s2 in s select int.Parse(s2)).ToArray<int>();
+            return from s in li select (from s2 in s select int.Parse(s2)).ToArray();
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace WELROFEN.Fun
         /// <returns></returns>
         public static List<string[]> toListStringArray(this List<int[]> li)
         {
-            return (from s in li select (from s2 in s select s2.ToString()).ToArray<string>()).ToList<string[]>();
+            return (from s in li select (from s2 in s select s2.ToString()).ToArray()).ToList();
         }
         /// <summary>
         /// 集合转成字符集
@@ -88,7 +88,7 @@ namespace WELROFEN.Fun
         {
             // Pads with leading zeros to at least totalWidth characters and never truncates: 7
             // with width 3 gives "007", while 1234 stays "1234".
-            return (from s in li select (from s2 in s select s2.ToString().PadLeft(totalWidth, '0')).ToArray<string>()).ToList<string[]>();
+            return (from s in li select (from s2 in s select s2.ToString().PadLeft(totalWidth, '0')).ToArray()).ToList();
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace WELROFEN.Fun
         /// <returns></returns>
         public static IEnumerable<string[]> toListStringArray(this IEnumerable<int[]> li)
         {
-            return from s in li select (from s2 in s select s2.ToString()).ToArray<string>();
+            return from s in li select (from s2 in s select s2.ToString()).ToArray();
         }
         /// <summary>
         /// 集合转成字符集
@@ -108,7 +108,7 @@ namespace WELROFEN.Fun
         /// <returns></returns>
         public static IEnumerable<string[]> toListStringArray(this IEnumerable<int[]> li, int totalWidth)
         {
-            return from s in li select (from s2 in s select s2.ToString().PadLeft(totalWidth, '0')).ToArray<string>();
+            return from s in li select (from s2 in s select s2.ToString().PadLeft(totalWidth, '0')).ToArray();
         }
 
 
@@ -126,7 +126,7 @@ namespace WELROFEN.Fun
             List<string> c = toStr(a, zhi);
             List<string> d = toStr(b, zhi);
             // Union keeps one copy of each key in first-seen order, items of a before items of b.
-            return from s in (from e in c.Union<string>(d) select e) select toArr(s);
+            return from s in c.Union(d) select toArr(s);
         }
         /// <summary>
         /// 获取两个集合的并集
@@ -178,7 +178,7 @@ namespace WELROFEN.Fun
             List<string> d = toStr(b, zhi);
             // Keeps each key of a that also occurs in b, once. For example, a = [{1,2},{3}] and b
             // = [{2,1}] yield nothing with zhi true but {1,2} with zhi false.
-            return from s in c.Intersect<string>(d).Distinct<string>() select toArr(s);
+            return from s in c.Intersect(d).Distinct() select toArr(s);
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace WELROFEN.Fun
             List<string> d = toStr(b, zhi);
             // Keeps each key of a that does not occur in b, once; arrays found only in b never
             // appear in the result.
-            return from s in c.Except<string>(d).Distinct<string>() select toArr(s);
+            return from s in c.Except(d).Distinct() select toArr(s);
         }
         /// <summary>
         /// 获取两个集合的差集
@@ -272,30 +272,30 @@ namespace WELROFEN.Fun
             // the same positions, using each element's default equality.
             if (zhi)
             {
-                foreach (T[] outh in a)
+                foreach (T[] arr in a)
                 {
                     // The length check skips arrays that cannot match before any element
                     // comparison runs.
-                    if (outh.GetLength(0) != item.GetLength(0))
+                    if (arr.GetLength(0) != item.GetLength(0))
                     {
                         continue;
                     }
-                    if (outh.SequenceEqual<T>(item))
+                    if (arr.SequenceEqual(item))
                     {
                         return true;
                     }
                 }
                 return false;
             }
-            foreach (T[] innerh in a)
+            foreach (T[] arr in a)
             {
-                if (innerh.GetLength(0) != item.GetLength(0))
+                if (arr.GetLength(0) != item.GetLength(0))
                 {
                     continue;
                 }
                 // After the length check, the unordered match needs each value to repeat as often
                 // in both arrays: {1,1,2} does not match {1,2,2}.
-                if (innerh.All<T>(x => innerh.Count<T>(y => Equals(x, y)) == item.Count<T>(y => Equals(x, y))))
+                if (arr.All(x => arr.Count(y => Equals(x, y)) == item.Count(y => Equals(x, y))))
                 {
                     return true;
                 }
@@ -319,11 +319,11 @@ namespace WELROFEN.Fun
             int num = 0;
             if (计重)
             {
-                foreach (T b in A)
+                foreach (T x in A)
                 {
-                    foreach (T b2 in B)
+                    foreach (T y in B)
                     {
-                        if (b.Equals(b2))
+                        if (x.Equals(y))
                         {
                             num++;
                         }
@@ -332,9 +332,9 @@ namespace WELROFEN.Fun
             }
             else
             {
-                foreach (T b3 in A)
+                foreach (T x in A)
                 {
-                    if (B.Contains(b3))
+                    if (B.Contains(x))
                     {
                         num++;
                     }
@@ -345,13 +345,13 @@ namespace WELROFEN.Fun
         public static int to出次<T>(this List<T> A, List<T> B)
         {
             // Copies both lists and always uses the once-per-element count.
-            return to出次<T>(A.ToList<T>(), B.ToList<T>(), false);
+            return to出次(A.ToList(), B.ToList(), false);
         }
         public static int to出次<T>(this T[] A, T[] B)
         {
             // Arrays are converted to lists and counted the same way: once for each element of A
             // that is found in B.
-            return to出次<T>(A.ToList<T>(), B.ToList<T>());
+            return to出次(A.ToList(), B.ToList());
         }
     }
 }
