@@ -601,16 +601,16 @@ namespace WELROFEN.Fun
             // 50, 60 and 70, which is 60.0, is passed to StringExpansion.toInt32 with 0 as the
             // second argument.
             List<long> outlist = ping(hostNameOrAddress, 300, 5);
-            int out_ = outlist.Count(_ => _ < 0);
-            int out__ = outlist.Count(_ => _ >= 0 && _ < RoundtripTime);
-            int out___ = outlist.Count(_ => _ > RoundtripTime);
+            int failed = outlist.Count(t => t < 0);
+            int fast = outlist.Count(t => t >= 0 && t < RoundtripTime);
+            int slow = outlist.Count(t => t > RoundtripTime);
             // Three failures out of five return -1 before the fast-reply test; three replies below
             // RoundtripTime then return 0.
-            if (out_ >= 3) return -1;
-            if (out__ >= 3) return 0;
+            if (failed >= 3) return -1;
+            if (fast >= 3) return 0;
             // Only replies above 0 ms enter the average, so a 0 ms reply counts as fast in the
             // test above but is left out here; with none above 0 ms the average is 0.
-            return StringExpansion.toInt32(outlist.Where(_ => _ > 0).DefaultIfEmpty().Average(), 0);
+            return StringExpansion.toInt32(outlist.Where(t => t > 0).DefaultIfEmpty().Average(), 0);
         }
 
 
