@@ -201,7 +201,7 @@ namespace WELROFEN.Fun {
             return sb.ToString();
         }
         //专供Mid()调用,可防止错误
-        private static string Mid1(string s, string s1, string s2) {
+        private static string MidUnsafe(string s, string s1, string s2) {
             if (s == "" || (s1 == "" && s2 == "")) { return s; }
             int locat;
             int locat1;
@@ -274,7 +274,7 @@ namespace WELROFEN.Fun {
             if (mo) {
                 return Mid(s, s1, s2);
             } else {
-                return Mid1(s, s1, s2);
+                return MidUnsafe(s, s1, s2);
             }
         }
         /// <summary>
@@ -552,10 +552,10 @@ namespace WELROFEN.Fun {
                 return null;
             }
             byte[] buffer = new byte[length / 2];
-            int num2 = 0;
+            int bufferIndex = 0;
             for (int index = 0; index < length - 1; index += 2) {
-                buffer[num2] = (byte)short.Parse(hexString.Substring(index, 2), NumberStyles.HexNumber);
-                num2++;
+                buffer[bufferIndex] = (byte)short.Parse(hexString.Substring(index, 2), NumberStyles.HexNumber);
+                bufferIndex++;
             }
             return buffer;
         }
@@ -663,7 +663,7 @@ namespace WELROFEN.Fun {
             //干扰字符串
             char[] gr_str = s.ToCharArray();
             List<string> li = new List<string>();
-            char gr_char = Convert.ToChar('a');
+            char gr_char = 'a';
             for (int i = 0; i < gr_str.Length; i++) {
                 //每隔指定长度出现一次干扰字符
                 if (i % wz == 0) {
@@ -683,7 +683,7 @@ namespace WELROFEN.Fun {
         public static string toXorDecrypt(this string s, int wz) {
             char[] gr_str = s.ToCharArray();
             List<string> li = new List<string>();
-            char gr_char = Convert.ToChar('a');
+            char gr_char = 'a';
             for (int i = 0; i < gr_str.Count(); i++) {
                 if (i % (wz + 1) == 0) {
                     gr_char = gr_str[i];
@@ -783,7 +783,7 @@ namespace WELROFEN.Fun {
             string u = "A";
             int v = 10;
             int num = (from c in t where 'A' == c select c).Count();
-            switch (((int)num) % 3) {
+            switch (num % 3) {
                 case 0:
                     v = 10;
                     u = "A";
@@ -814,8 +814,7 @@ namespace WELROFEN.Fun {
         public static string toNumDecrypt(this string t) {
             string str = t.Substring(t.Length - 1);
             int u = 11;
-            string str2;
-            switch ((str2 = str)) {
+            switch (str) {
                 case "A":
                     u = 10;
                     break;
@@ -824,10 +823,7 @@ namespace WELROFEN.Fun {
                     u = 9;
                     break;
 
-                default:
-                    if (!(str2 == "C")) {
-                        break;
-                    }
+                case "C":
                     u = 11;
                     break;
             }
