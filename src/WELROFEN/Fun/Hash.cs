@@ -284,12 +284,7 @@ namespace WELROFEN.Fun
 
         public static byte[] Base64_Decoding(string HashStr)
         {
-            byte[] bytRes;
-            String strBase64;
-
-            strBase64 = HashStr;
-            bytRes = Convert.FromBase64String(strBase64);
-            return bytRes;
+            return Convert.FromBase64String(HashStr);
         }
 
         public static String Base64_Decoding(String HashStr, Encoding encoding)
@@ -356,10 +351,9 @@ namespace WELROFEN.Fun
         {
             RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
             byte[] CypherTextBArray;
-            string PlainText = sSource;
             rsa.FromXmlString(sPublicKey);
             rsa.Encrypt(Encoding.UTF8.GetBytes("a"), false);
-            CypherTextBArray = rsa.Encrypt(Encoding.UTF8.GetBytes(PlainText), false);
+            CypherTextBArray = rsa.Encrypt(Encoding.UTF8.GetBytes(sSource), false);
 
             StringBuilder Result = new StringBuilder();
             for (int i = 0; i < CypherTextBArray.Length; i++)
