@@ -603,7 +603,6 @@ namespace WELROFEN.Fun
             List<long> outlist = ping(hostNameOrAddress, 300, 5);
             int failed = outlist.Count(t => t < 0);
             int fast = outlist.Count(t => t >= 0 && t < RoundtripTime);
-            int slow = outlist.Count(t => t > RoundtripTime);
             // Three failures out of five return -1 before the fast-reply test; three replies below
             // RoundtripTime then return 0.
             if (failed >= 3) return -1;
